@@ -106,6 +106,7 @@ public class FakeGravity : MonoBehaviour
 			Instantiate (prefab, transform.position, transform.rotation);
 			transform.position = new Vector2 (Spawner.position.x, Spawner.position.y);
 			respawn = true;
+			Spike.dead = true;
 			DeathCounter.Counter += 1;
 			audio.PlayOneShot(deathsound);
 		}

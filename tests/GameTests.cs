@@ -121,6 +121,15 @@ public class GameTests
 	}
 
 	[Fact]
+	public void DeathOnSpikesSendsBothCubesToTheirSpawners ()
+	{
+		Play ("Return", "D", "greencube+spikes");
+		Assert.Equal (0, At ("redcube").x);
+		Assert.Equal (0, At ("redcube").y, 1);
+		Assert.False (Spike.dead);
+	}
+
+	[Fact]
 	public void TeleportAndCameraFollowTheCubes ()
 	{
 		Play ("Return", "redcube+teleportin");
