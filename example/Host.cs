@@ -102,11 +102,11 @@ public static class Host
 		Send (made, "Start");
 	}
 
-	static void Send (GameObject[] objects, string method, object value = null)
+	static void Send (GameObject[] objects, string method)
 	{
 		foreach (GameObject live in objects)
 			if (GameObject.all.Contains (live))
-				live.SendMessage (method, value);
+				live.SendMessage (method);
 	}
 
 	// A frame: the typed contacts, Update, the bodies moved, OnGUI, the objects printed, then a
