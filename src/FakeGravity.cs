@@ -18,6 +18,7 @@ public class FakeGravity : MonoBehaviour
 	public float offsetx;
 	public float offsety;
 	public static bool respawn;
+	static FakeGravity dying;
     public Sprite sprite1;
     public Sprite sprite2;
     SpriteRenderer sr;
@@ -38,9 +39,8 @@ public class FakeGravity : MonoBehaviour
 			canJumpWall = false;
 		}
 		// Respawn is static and shared, so the cube that dies sets it and the other cube resets on
-		// its next Update. Whichever cube clears it first ends the reset, so the order of the two
-		// Updates matters.
-		if (respawn == true) {
+		// its next Update. The dying cube is already at its spawner and leaves the flag to the other.
+		if (respawn == true && dying != this) {
 			rigidbody2D.angularVelocity = 0;
 			rigidbody2D.velocity = Vector2.zero;
 			transform.position = new Vector2(Spawner.position.x, Spawner.position.y);
@@ -106,6 +106,7 @@ public class FakeGravity : MonoBehaviour
 			Instantiate (prefab, transform.position, transform.rotation);
 			transform.position = new Vector2 (Spawner.position.x, Spawner.position.y);
 			respawn = true;
+			dying = this;
 			Spike.dead = true;
 			DeathCounter.Counter += 1;
 			audio.PlayOneShot(deathsound);

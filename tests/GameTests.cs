@@ -127,6 +127,8 @@ public class GameTests
 		Assert.Equal (0, At ("redcube").x);
 		Assert.Equal (0, At ("redcube").y, 1);
 		Assert.False (Spike.dead);
+		// Green's Update runs first, yet red is still stopped before its one push of the frame.
+		Assert.Equal (0.6f, Cube ("redcube").rigidbody2D.velocity.y, 3);
 	}
 
 	[Fact]
